@@ -35,6 +35,7 @@ public class RewindDemoScene : MonoBehaviour
     
     void OnGUI()
     {
+        if (_showGUI) _windowRect = GUI.Window(0, _windowRect, InfoWindow, "Info");
     }
 
     public void StartRewindThroughCanvas()
