@@ -1,76 +1,73 @@
-// The host's and the scene's part: builds the scene that the scripts expect and plays frames with input.
+// The host's and the scene's part: builds the scripts' scene and plays frames with input.
 using System;
 using UnityEngine;
 using UnityEngine.UI;
+using static RewindManager;
 
 public static class Program
 {
-    // A human with a full stamina Slider (max 100), walking with PlayerControl and turning with the camera.
+    static HumanSprint human;
+    static RewindDemoScene demo;
+
+    // A human with full stamina, walking and turning with the camera.
     public static HumanSprint Human(GameObject camera)
     {
-        var human = new GameObject();
-        var sprint = human.AddComponent<HumanSprint>();
+        var body = new GameObject();
+        var sprint = body.AddComponent<HumanSprint>();
         sprint._HumanStamina = new Slider { maxValue = 100, value = 100 };
-        sprint._HumanCtrl = human.AddComponent<PlayerControl>();
-        human.AddComponent<PlayerController>().Camera_ = camera;
+        sprint._HumanCtrl = body.AddComponent<PlayerControl>();
+        body.AddComponent<PlayerController>().Camera_ = camera;
         return sprint;
     }
 
-    // The demo object, with the rewind manager and the canvas's Start and Stop buttons.
+    // The rewind demo with the canvas's buttons.
     public static RewindDemoScene Demo()
     {
-        var demo = new GameObject();
-        demo.AddComponent<RewindManager>();
-        var scene = demo.AddComponent<RewindDemoScene>();
+        var body = new GameObject();
+        body.AddComponent<RewindManager>();
+        var scene = body.AddComponent<RewindDemoScene>();
         scene._StartRewind = new GameObject();
         scene._StopRewind = new GameObject();
         scene._Rewind = true;
         return scene;
     }
 
-    public static void Play(float seconds)
+    public static void Play(int frames)
     {
-        for (int i = 0; i < Math.Round(seconds / 0.1f); i++) Engine.Frame(0.1f);
+        for (int i = 0; i < frames; i++) Engine.Frame(0.1f);
+    }
+
+    static void Step(string what, int frames)
+    {
+        Play(frames);
+        var t = human.transform;
+        Console.WriteLine($"{what}: walkSpeed {human._HumanCtrl.walkSpeed}, stamina {human._HumanStamina.value}, " +
+            $"x {t.position.x:0.#}, z {t.position.z:0.#}, yaw {t.localEulerAngles.y}; floats {string.Join(", ", MyRewindFloat)}; " +
+            $"bools {string.Join(", ", MyRewindBool)}; Start {demo._StartRewind.activeSelf}, Stop {demo._StopRewind.activeSelf}");
     }
 
     static void Main()
     {
         var camera = new GameObject();
-        var human = Human(camera);
-        var demo = Demo();
+        human = Human(camera);
+        demo = Demo();
         camera.transform.localEulerAngles = new Vector3(0, 90, 0);
         Input.SetAxis("Vertical", 1);
         human._SprintFunction(true);
-        Play(1);
-        Show("sprinting 1 s", human, demo);
+        Step("sprinting 1 s", 10);
         human._SprintFunction(false);
-        Play(1);
-        Show("walking 1 s", human, demo);
+        Step("walking 1 s", 10);
         Input.SetAxis("Vertical", 0);
         demo.StartRewindThroughCanvas();
-        Play(1);
-        Show("rewound 1 s", human, demo);
+        Step("rewinding 1 s", 10);
         Input.Press(KeyCode.F);
-        Play(1);
-        Show("F held 1 s", human, demo);
+        Step("F held 1 s", 10);
         Input.Release(KeyCode.F);
-        Play(1);
-        Show("F released 1 s", human, demo);
+        Step("F released 1 s", 10);
         Input.Press(KeyCode.R);
-        Play(0.1f);
-        Show("R pressed", human, demo);
+        Step("R pressed", 1);
         demo.StopRewindThroughCanvas();
-        Play(1);
-        Show("rewind stopped", human, demo);
+        Step("rewind stopped 1 s", 10);
         Console.WriteLine("info window: " + string.Join(" | ", GUI.Labels));
-    }
-
-    static void Show(string step, HumanSprint human, RewindDemoScene demo)
-    {
-        var t = human.transform;
-        Console.WriteLine($"{step}: walkSpeed {human._HumanCtrl.walkSpeed}, stamina {human._HumanStamina.value}, " +
-            $"position ({t.position.x:0.##}, {t.position.z:0.##}), yaw {t.localEulerAngles.y}; " +
-            $"floats {string.Join(", ", RewindManager.MyRewindFloat)}, bools {string.Join(", ", RewindManager.MyRewindBool)}; " +
-            $"Start shown {demo._StartRewind.activeSelf}, Stop shown {demo._StopRewind.activeSelf}");
     }
 }

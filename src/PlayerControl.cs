@@ -5,7 +5,6 @@ public class PlayerControl : MonoBehaviour {
 	// Set by HumanSprint: 2.0 while sprinting, 0.8 otherwise.
 	public float walkSpeed;
 
-	// Walks along the facing as far as the stick is pushed.
 	void Update () {
 		transform.position += transform.forward * (CnInputManager.GetAxis("Vertical") * walkSpeed * Time.deltaTime);
 	}

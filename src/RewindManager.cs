@@ -18,23 +18,11 @@ public class RewindManager : MonoBehaviour
             (MyRewindFloat, MyRewindBool) = _records.Pop();
     }
 
-    public static void StartRewind()
-    {
-        RewindStarted = true;
-    }
+    public static void StartRewind() { RewindStarted = true; }
 
-    public static void StopRewind()
-    {
-        RewindStarted = false;
-    }
+    public static void StopRewind() { RewindStarted = false; }
 
-    public static void FreezeAll()
-    {
-        Time.timeScale = 0;
-    }
+    public static void FreezeAll() { Time.timeScale = 0; }
 
-    public static void UnfreezeAll()
-    {
-        Time.timeScale = 1;
-    }
+    public static void UnfreezeAll() { Time.timeScale = 1; }
 }
