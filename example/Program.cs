@@ -9,7 +9,6 @@ public static class Program
     static HumanSprint human;
     static RewindDemoScene demo;
 
-    // A human with full stamina, walking and turning with the camera.
     public static HumanSprint Human(GameObject camera)
     {
         var body = new GameObject();
@@ -20,7 +19,6 @@ public static class Program
         return sprint;
     }
 
-    // The rewind demo with the canvas's buttons.
     public static RewindDemoScene Demo()
     {
         var body = new GameObject();
@@ -42,7 +40,7 @@ public static class Program
         Play(frames);
         var t = human.transform;
         Console.WriteLine($"{what}: walkSpeed {human._HumanCtrl.walkSpeed}, stamina {human._HumanStamina.value}, " +
-            $"x {t.position.x:0.#}, z {t.position.z:0.#}, yaw {t.localEulerAngles.y}; floats {string.Join(", ", MyRewindFloat)}; " +
+            $"x {t.position.x:0.#}, yaw {t.localEulerAngles.y}; floats {string.Join(", ", MyRewindFloat)}; " +
             $"bools {string.Join(", ", MyRewindBool)}; Start {demo._StartRewind.activeSelf}, Stop {demo._StopRewind.activeSelf}");
     }
 

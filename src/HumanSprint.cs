@@ -20,14 +20,14 @@ public class HumanSprint : MonoBehaviour {
 		h = CnInputManager.GetAxis("Vertical"); 
 		if (h>0.25f) {
 			Debug.Log ("sprintt b");
-			if (_Enable) 
+			if (_Enable && _HumanStamina.value>_HumanStamina.minValue) 
 			  {  Debug.Log ("sprintt");
 				 _HumanCtrl.walkSpeed=2.0f;
 			     // Costs 3 per frame while sprinting.
 			     _HumanStamina.value=_HumanStamina.value-3;
 			  }
 		}
-		if (!_Enable)
+		if (!_Enable || _HumanStamina.value<=_HumanStamina.minValue)
 		{
 			_HumanCtrl.walkSpeed=0.8f;
 		}

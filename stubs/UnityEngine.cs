@@ -113,8 +113,8 @@ namespace UnityEngine.UI
 {
 	public class Slider
 	{
-		public float maxValue = 1;
+		public float minValue, maxValue = 1;
 		float current;
-		public float value { get => current; set => current = Math.Clamp(value, 0, maxValue); }
+		public float value { get => current; set => current = Math.Clamp(value, minValue, maxValue); }
 	}
 }

@@ -36,6 +36,9 @@ public class SceneTests
         human._SprintFunction(false);
         Play(20);
         Assert.Equal(100, stamina.value);
+        human._SprintFunction(true);
+        Play(60);
+        Assert.Equal(0.8f, human._HumanCtrl.walkSpeed);
     }
 
     [Fact]
