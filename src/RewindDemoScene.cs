@@ -110,8 +110,7 @@ public class RewindDemoScene : MonoBehaviour
             {
                 // The int overload excludes the upper bound, so this waits a whole 2, 3, 4 or 5
                 // seconds.
-                float t = Random.Range(2,6);
-                yield return new WaitForSeconds(t);
+                yield return new WaitForSeconds(Random.Range(2,6));
                 if(Random.Range(0,2) == 0)
                 {
                 }
