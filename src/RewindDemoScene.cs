@@ -55,7 +55,7 @@ public class RewindDemoScene : MonoBehaviour
     void InfoWindow(int windowId)
     {
        
-        GUI.FocusWindow(0);
+        GUI.FocusWindow(windowId);
         GUI.Label(new Rect(10, 20, 300, 20), "Hold [S] to rewind time");
         GUI.Label(new Rect(10, 40, 300, 20), "Hold [F] to freeze time");
         GUI.Label(new Rect(10, 60, 300, 20), "[E] - Create an explosion");
