@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using CnControls;
 
 public class HumanSprint : MonoBehaviour {
-	private float h;
+	private float vertical;
 	public Slider _HumanStamina;
 	private bool _Enable;
 	public PlayerControl _HumanCtrl;
@@ -17,8 +17,8 @@ public class HumanSprint : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {      
 		
-		h = CnInputManager.GetAxis("Vertical"); 
-		if (h>0.25f) {
+		vertical = CnInputManager.GetAxis("Vertical"); 
+		if (vertical>0.25f) {
 			Debug.Log ("sprintt b");
 			if (_Enable && _HumanStamina.value>_HumanStamina.minValue) 
 			  {  Debug.Log ("sprintt");
